@@ -24,6 +24,7 @@ public class AnimationTransition
 		// Interval spreads _transitionTime across all frames; 2 seconds over 10 frames gives 0.2
 		// per frame.
 		g_commonWallAniSeq.SetAnimationInterval(_transitionTime / g_commonWallAniSeq.GetNumAnimationFrames());
+		g_commonWallAniSeq.SetAnimating(true);
 
 		g_commonWallAniSeq.Update(Time.deltaTime);
 	}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EndPoint : MonoBehaviour {
+
+	// The player's place at the finish, set by the race.
+	public static int heroRank;
+}
