@@ -215,6 +215,14 @@ public class MenuPage : MonoBehaviour {
         p5Cost.SetActive(false);
         p5lock.SetActive(false);
         p5buyBtn.SetActive(false);
+        // A plane not saved yet is saved as not bought, so the carousel shows its purchase panel.
+        foreach (string planeKey in new string[] { GameEnums.PlaneNumber2, GameEnums.PlaneNumber3, GameEnums.PlaneNumber4, GameEnums.PlaneNumber5 })
+        {
+            if (PlayerPrefs.GetString(planeKey) == string.Empty)
+            {
+                PlayerPrefs.SetString(planeKey, "false");
+            }
+        }
         // The balance shown comes from the "TotalMoney2" key. Purchases save to
         // GameEnums.totmoney.
         Money = PlayerPrefs.GetInt("TotalMoney2");
