@@ -16,6 +16,8 @@ public class Runner
 		Engine.Clear();
 		PlayerPrefs.DeleteAll();
 		Time.deltaTime = Frame;
+		Screen.width = 1280;
+		Screen.height = 720;
 		transition.g_commonWallAniSeq.SetNumAnimationFrames(10);
 	}
 

@@ -1,7 +1,6 @@
 // The host's scenes, built as the engine would load them from the scene files: objects laid out
 // as the scripts move them, the real scripts attached and their public fields set. Positions of
 // GUITextures are in viewport units (0..1); y 2 and -2 are off screen above and below.
-using System;
 using System.Linq;
 using UnityEngine;
 

@@ -247,7 +247,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class Engine
 	{
-		public class Routine
+		internal class Routine
 		{
 			public MonoBehaviour owner;
 			public string name;
@@ -260,7 +260,7 @@ namespace UnityEngine
 		internal static readonly List<Routine> invokes = new List<Routine>();
 		internal static readonly List<Routine> routines = new List<Routine>();
 		internal static Routine running;
-		public static double time;
+		internal static double time;
 
 		/// <summary>
 		/// Unloads the scene: its objects, pending invokes and coroutines.

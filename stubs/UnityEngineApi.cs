@@ -181,7 +181,7 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 1280, height = 720;
+		public static int width, height;
 	}
 
 	public static class Debug
