@@ -237,7 +237,7 @@ namespace UnityEngine
 		internal object Call(string methodName)
 		{
 			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return method == null ? null : method.Invoke(this, null);
+			return method == null ? null : method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
 	}
 
