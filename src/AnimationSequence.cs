@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class AnimationSequence
 {
 	double m_animationInterval;
