@@ -18,9 +18,6 @@ public class LevelFailPage : MonoBehaviour {
 	public GUITexture moregameGui;
 
 	void Start () {
-		// This is set before the rank check runs 1.5 seconds later, so the rank-three text shows
-		// unless something changes the value in the meantime.
-		EndPoint.heroRank = 3;
 		mPageSetup = LCPage.transform.GetComponentsInChildren<GUITexture>();
 		allscreens = transform.GetComponentsInChildren<GUITexture>();
 		resolutionIndependent();

@@ -81,13 +81,14 @@ public class ResultPageTests
 	[Fact]
 	public void LevelFailAddsTheScoreToTheTotalAndShowsTheRankAfterADelay()
 	{
-		RaceEnded("3", "3");
-		string output = play.Run("pref Totalscore 1000", "load LevelFail", "wait 1.4", "show TotalScoreText", "show Rank3");
+		RaceEnded("3", "4");
+		string output = play.Run("pref Totalscore 1000", "load LevelFail", "wait 1.4", "show TotalScoreText", "show Rank4");
 		Assert.Contains("TotalScoreText: inactive, position (0.5, 0.5, 0), angles (0, 0, 0), text \"1500\"", output);
-		Assert.Contains("Rank3: inactive", output);
-		output = play.Run("wait 0.2", "show TotalScoreText", "show Rank3", "show RankTextImage", "show TargetTextImage", "show pref Totalscore");
+		Assert.Contains("Rank4: inactive", output);
+		output = play.Run("wait 0.2", "show TotalScoreText", "show Rank3", "show Rank4", "show RankTextImage", "show TargetTextImage", "show pref Totalscore");
 		Assert.Contains("TotalScoreText: active", output);
-		Assert.Contains("Rank3: active", output);
+		Assert.Contains("Rank3: inactive", output);
+		Assert.Contains("Rank4: active", output);
 		Assert.Contains("RankTextImage: active", output);
 		Assert.Contains("TargetTextImage: inactive", output);
 		Assert.Contains("pref Totalscore = 1500", output);
@@ -96,9 +97,8 @@ public class ResultPageTests
 	[Fact]
 	public void LevelFailShowsMissingCoinsWhenNoRankTextWins()
 	{
-		RaceEnded("3", "3");
-		string output = play.Run("set CoinCollection.missingCoinBool true", "load LevelFail", "wait 0.1", "set EndPoint.heroRank 1",
-			"wait 1.5", "show TargetTextImage", "show RankTextImage");
+		RaceEnded("3", "1");
+		string output = play.Run("set CoinCollection.missingCoinBool true", "load LevelFail", "wait 1.6", "show TargetTextImage", "show RankTextImage");
 		Assert.Contains("TargetTextImage: active", output);
 		Assert.Contains("RankTextImage: inactive", output);
 	}
