@@ -285,8 +285,8 @@ public class MenuPage : MonoBehaviour {
 		iTween.FadeTo(menuBg.gameObject,iTween.Hash("alpha",0,"time",.2,"delay",.1f,"easetype","easeInExpo"));
 	}
 	/// <summary>
-	/// Slides in the level select panels and queues the level-complete ad 1.2 seconds later. Unlike
-	/// MenuAdShow, this path does not check gameConfigs.mee for null.
+	/// Slides in the level select panels and queues the level-complete ad 1.2 seconds later. Like
+	/// MenuAdShow, the ad calls run only when gameConfigs.mee exists.
 	/// </summary>
 	void selectLevelInAnimation(){
 		iTween.FadeTo(selectLevelBg.gameObject,iTween.Hash("alpha",0.5f,"time",0.4,"delay",.1f,"easetype","easeInExpo"));
@@ -294,8 +294,11 @@ public class MenuPage : MonoBehaviour {
 		iTween.MoveTo(Levels.gameObject,iTween.Hash("y",levelMainPos.transform.position.y,"time",1,"delay",0.5,"easetype","easeOutExpo"));
         iTween.MoveTo(slDownBox.gameObject, iTween.Hash("y", bottomBoxMainPos.transform.position.y, "time", 1, "delay", 0.5, "easetype", "easeOutExpo"));
         Invoke("LevelComAd", 1.2f);
-        gameConfigs.mee.hideGplusBar();
-        gameConfigs.mee.hidePoup();
+        if (gameConfigs.mee)
+        {
+            gameConfigs.mee.hideGplusBar();
+            gameConfigs.mee.hidePoup();
+        }
         MenuAD();
 	}
     /// <summary>
@@ -304,10 +307,13 @@ public class MenuPage : MonoBehaviour {
     void LevelComAd()
     {
         print(" add in Level complete");
-        gameConfigs.mee.runActions(gameConfigs.LEVELCOMPLETE_page);
-        gameConfigs.mee.hidePoup();
-        gameConfigs.mee.hideGplusBar();
-        Invoke("HidGAndP", 0.25f);
+        if (gameConfigs.mee)
+        {
+            gameConfigs.mee.runActions(gameConfigs.LEVELCOMPLETE_page);
+            gameConfigs.mee.hidePoup();
+            gameConfigs.mee.hideGplusBar();
+            Invoke("HidGAndP", 0.25f);
+        }
     }
 	void selectLevelOutAnimation(){
 		iTween.FadeTo(selectLevelBg.gameObject,iTween.Hash("alpha",0,"time",.2,"delay",.1f,"easetype","easeInExpo"));

@@ -119,4 +119,21 @@ public class MenuTests
 		Assert.Contains("gameConfigs: moreGames", play.Run("click StoreMRBtn"));
 		Assert.Contains("LoadLevel MenuPage", play.Run("click StoreHomeBtn"));
 	}
+
+	[Fact]
+	public void LevelSelectComesInWithoutTheAdManager()
+	{
+		gameConfigs adManager = gameConfigs.mee;
+		gameConfigs.mee = null;
+		try
+		{
+			string output = play.Run("pref TotalMoney2 700", "set MenuPage.fromlvlcompage true", "load MenuPage", "wait 2", "show Levels", "show TotalMoney");
+			Assert.Contains("Levels: active, position (0, 0, 0)", output);
+			Assert.Contains("text \"700\"", output);
+		}
+		finally
+		{
+			gameConfigs.mee = adManager;
+		}
+	}
 }
