@@ -223,9 +223,7 @@ public class MenuPage : MonoBehaviour {
                 PlayerPrefs.SetString(planeKey, "false");
             }
         }
-        // The balance shown comes from the "TotalMoney2" key. Purchases save to
-        // GameEnums.totmoney.
-        Money = PlayerPrefs.GetInt("TotalMoney2");
+        Money = PlayerPrefs.GetInt(GameEnums.totmoney);
         moneyTxt = GameObject.Find("TotalMoney").guiText;
         // Font size follows screen width, e.g. 1280 / 35 = 36 with integer division.
         moneyTxt.fontSize = (Screen.width) / 35;
