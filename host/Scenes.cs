@@ -184,7 +184,6 @@ public static class Scenes
 		GameObject root = ResultPage("LevelComplete", out GameObject up, out GameObject down);
 		LevelCompletePage page = root.AddComponent<LevelCompletePage>();
 		page.LCPage = root;
-		page.cam = Obj("Camera", null, 0, 0).AddComponent<Camera>();
 		Markers(root, "NextBtnPos", "MoregamesPos");
 		Gui("NextRaceBtn", root, 0.5f, -1);
 		Gui("MoreGames", root, 0.9f, 0.9f);

@@ -153,13 +153,10 @@ public partial class LevelCompletePage : MonoBehaviour
     void Update()
     {
 
-        Ray ray = cam.ScreenPointToRay(Input.mousePosition);
-
         if (Input.GetMouseButtonDown(0))
         {
             ButtonsFuntionality(Input.mousePosition);
         }
-        RaycastHit hit;
     }
 
 

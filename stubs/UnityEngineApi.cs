@@ -59,15 +59,6 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-	}
-
-	public struct RaycastHit
-	{
-	}
-
 	public static class Mathf
 	{
 		public static float Clamp(float value, float min, float max)
@@ -125,10 +116,6 @@ namespace UnityEngine
 
 	public class Camera : Component
 	{
-		public Ray ScreenPointToRay(Vector3 position)
-		{
-			return new Ray { origin = transform.position, direction = Vector3.forward };
-		}
 	}
 
 	public class Material : Object
