@@ -254,21 +254,21 @@ public partial class LevelCompletePage : MonoBehaviour
 
     void resolutionIndependent()
     {
-        foreach (GUITexture ar in allscreens)
+        foreach (GUITexture allscreen in allscreens)
         {
             // Objects tagged bg fill the whole screen, and all other textures are scaled from
             // their authored inset.
-            if (ar.gameObject.tag != "bg")
+            if (allscreen.gameObject.tag != "bg")
             {
-                buttoncalculations(ar.pixelInset.width, ar.pixelInset.height, 1280.0f, 480.0f);
+                buttoncalculations(allscreen.pixelInset.width, allscreen.pixelInset.height, 1280.0f, 480.0f);
                 // Width is Screen.width times the authored width over 1280 and keeps the authored
                 // aspect; a 128x64 button on a 1920-wide screen becomes 192x96, centred on its
                 // anchor.
-                ar.pixelInset = new Rect(-(Screen.width / ydashval) / 2.0f, -(Screen.width / zval) / 2.0f, Screen.width / ydashval, Screen.width / zval);
+                allscreen.pixelInset = new Rect(-(Screen.width / ydashval) / 2.0f, -(Screen.width / zval) / 2.0f, Screen.width / ydashval, Screen.width / zval);
             }
             else
             {
-                ar.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
+                allscreen.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
             }
         }
     }

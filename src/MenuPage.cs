@@ -1021,24 +1021,24 @@ public class MenuPage : MonoBehaviour {
     /// </summary>
     void resolutionIndependent()
     {
-        foreach (GUITexture ptr in allscreens)
+        foreach (GUITexture allscreen in allscreens)
         {
-            if (ptr.gameObject.tag != "bg")
+            if (allscreen.gameObject.tag != "bg")
             {
                 // Worked example: a 128x64 inset gives xval 2, xdashval 128*480/1280 = 48,
                 // ydashval 480/48 = 10 and zval 2*10 = 20. On an 800-pixel-wide screen that
                 // becomes an 80x40 rect at (-40,-20). The 480 cancels out, so the width is always
                 // Screen.width*width/1280 and the height keeps the inset's own aspect ratio.
-                buttoncalculations(ptr.pixelInset.width, ptr.pixelInset.height, 1280f, 480f);
+                buttoncalculations(allscreen.pixelInset.width, allscreen.pixelInset.height, 1280f, 480f);
                 // The rect is centred on the texture's position by offsetting it by half its width
                 // and half its height. Both sides are divided by Screen.width, so the result does
                 // not depend on screen height.
-                ptr.pixelInset = new Rect(-(Screen.width / ydashval) / 2, -(Screen.width / zval) / 2, ((Screen.width / ydashval)), ((Screen.width / zval)));
+                allscreen.pixelInset = new Rect(-(Screen.width / ydashval) / 2, -(Screen.width / zval) / 2, ((Screen.width / ydashval)), ((Screen.width / zval)));
 
             }
             else
             {
-                ptr.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
+                allscreen.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
             }
         }
     }
